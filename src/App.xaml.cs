@@ -1,0 +1,58 @@
+using System;
+using System.Net.Http;
+using Newtonsoft.Json;
+using Xamarin.Forms;
+
+using DraneVik.MoreThanPoker.DB;
+using SQLiteNetExtensions.Extensions;
+using Xamarin.Forms.Xaml;
+using DraneVik.MoreThanPoker.Backend;
+using System.Threading;
+using DraneVik.MoreThanPoker.Backend.SyncManager;
+using DraneVik.MoreThanPoker.Backend.NativeServiceInterfaces;
+using System.Diagnostics;
+
+namespace DraneVik.MoreThanPoker
+{
+    public partial class App : Application
+    {
+        public App()
+        {
+            MainPage = new MainPage();
+        }
+
+        /// <summary>
+        /// OnStart returns void, so the awaited sync needs async void.
+        /// </summary>
+        protected override async void OnStart()
+        {
+            Notifier.ShortMessage("Checking internet connection ...");
+            if (!DependencyService.Get<IConnectivity>().IsConnected()) {
+                Notifier.ShortMessage("No internet connection!");
+
+                Notifier.ShortMessage("Checking local DB version ...");
+                // A null master record is taken to mean no question database was ever synced here.
+                if (DependencyService.Get<IDbManager>().GetMaster() == null)
+                {
+                    Notifier.LongMessage("There is no local DB with questions. Please run application with internet connectivity, first.");
+                    // Due time zero with a five-second period makes the close request fire at once
+                    // and then repeat every five seconds for as long as the timer stays alive.
+                    new Timer(e => Process.GetCurrentProcess().CloseMainWindow(), null, TimeSpan.Zero, TimeSpan.FromSeconds(5));
+                }
+            }
+
+            DependencyService.Get<IDbManager>().CreateDatabase();
+
+            var s = new SyncManager();
+            Notifier.LongMessage(await s.SyncDatabase());
+        }
+
+        protected override void OnSleep()
+        {
+        }
+
+        protected override void OnResume()
+        {
+        }
+    }
+}
