@@ -4,7 +4,6 @@ using Newtonsoft.Json;
 using Xamarin.Forms;
 
 using DraneVik.MoreThanPoker.DB;
-using SQLiteNetExtensions.Extensions;
 using Xamarin.Forms.Xaml;
 using DraneVik.MoreThanPoker.Backend;
 using System.Threading;

@@ -12,6 +12,117 @@ namespace DraneVik.MoreThanPoker
 {
     public partial class MainPage : ContentPage
     {
+        private bool _answeredCardsTurned;
+        private bool _isShowDown;
+
+        /// <summary>
+        /// Allowed once all seven cards hold an answer, and while the showdown is on the board, so
+        /// that the next tap resets it.
+        /// </summary>
+        private bool _showDownEnabled => _isShowDown || GameRules.QuestionAnswered?.Count == 7;
+
+        public MainPage()
+        {
+            InitializeComponent();
+        }
+
+        private void OnButtonClicked(object sender, EventArgs e)
+        {
+            HandlePopup(sender, (string)((TappedEventArgs)e).Parameter);
+        }
+
+        private async void StartNewCallback(object sender, EventArgs e)
+        {
+            await AskQuestion("Nova igra", "Želite li započeti novu igru?", StartNewGame);
+        }
+
+        private async void ExitAppCallback(object sender, EventArgs e)
+        {
+            await AskQuestion("Izlaz", "Želite li izaći iz igre?", () => Environment.Exit(0));
+        }
+
+        /// <summary>
+        /// Opens a QuestionPopup that runs onAccept when the player taps Da.
+        /// </summary>
+        private Task AskQuestion(string title, string text, Action onAccept)
+        {
+            var popup = new QuestionPopup(accepted =>
+            {
+                if (accepted)
+                    onAccept();
+            });
+            popup.SetContent(title, text);
+            return Navigation.PushPopupAsync(popup);
+        }
+
+        /// <summary>
+        /// Starts a new game and puts the board back as it was at the start.
+        /// </summary>
+        private void StartNewGame()
+        {
+            GameRules.GameId = Guid.NewGuid().ToString();
+            GameRules.StartNewGame();
+            _answeredCardsTurned = false;
+            _isShowDown = false;
+
+            MainBackground.Source = "rsz_pozadina_1.png";
+            Help.Opacity = 0.5;
+            Exit.Opacity = 1;
+            ShowDown.Opacity = 0.5;
+
+            foreach (var card in Enum.GetNames(typeof(Cards)))
+            {
+                this.FindByName<Image>(card).SetBinding(Image.SourceProperty, "CardBack");
+                this.FindByName<Image>(card + "Correct").Opacity = 0;
+                this.FindByName<Image>(card + "Incorrect").Opacity = 0;
+                foreach (var label in new[] { this.FindByName<Label>(card + "QuestionId"), this.FindByName<Label>(card + "Answer") })
+                {
+                    label.Text = "";
+                    label.Opacity = 0;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Receives what the player did in a card's Popup; param is the card's name.
+        /// </summary>
+        private void PopupCallback(object sender, string param, PopupAction action, AnswerModel model)
+        {
+            if (action != PopupAction.ANSWER)
+                return;
+
+            var result = GameRules.AnswerQuestion((int)Enum.Parse(typeof(Cards), param), model);
+            if (!result.Success)
+            {
+                // The question popup closes after this returns; the message opens once it has.
+                Device.BeginInvokeOnMainThread(async () =>
+                {
+                    var info = new InfoPopup();
+                    info.SetContent(result.Title, result.Message);
+                    await Navigation.PushPopupAsync(info);
+                });
+                return;
+            }
+
+            this.FindByName<Label>(param + "QuestionId").Text = model.QuestionId.ToString();
+            this.FindByName<Label>(param + "Answer").Text = model.AnswerChoice;
+        }
+
+        /// <summary>
+        /// Turns the card to its face, on which the labels are read, or back to its bound
+        /// CardBack, and leaves it at its own X translation.
+        /// </summary>
+        private async Task AnimateCardDrawing(Image card, bool faceUp, double translationX)
+        {
+            await card.RotateYTo(90, 150);
+            if (faceUp)
+                card.Source = "card_face.png";
+            else
+                card.SetBinding(Image.SourceProperty, "CardBack");
+            await card.RotateYTo(0, 150);
+            card.TranslationX = translationX;
+        }
+
         /// <summary>
         /// Dispatches a card tap by its binding name. A value like "Flop2,extra" is matched only on
         /// the part before the first comma, but the whole string is still handed to the popup. A

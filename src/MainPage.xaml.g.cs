@@ -6,6 +6,22 @@ using Xamarin.Forms.Internals;
 
 namespace DraneVik.MoreThanPoker {
     public partial class MainPage : ContentPage {
+        private Image MainBackground, Exit, ShowDown, Help;
+        private Image Hole1, Hole1Correct, Hole1Incorrect;
+        private Label Hole1QuestionId, Hole1Answer, Hole1Lbl;
+        private Image Hole2, Hole2Correct, Hole2Incorrect;
+        private Label Hole2QuestionId, Hole2Answer, Hole2Lbl;
+        private Image Flop1, Flop1Correct, Flop1Incorrect;
+        private Label Flop1QuestionId, Flop1Answer, Flop1Lbl;
+        private Image Flop2, Flop2Correct, Flop2Incorrect;
+        private Label Flop2QuestionId, Flop2Answer, Flop2Lbl;
+        private Image Flop3, Flop3Correct, Flop3Incorrect;
+        private Label Flop3QuestionId, Flop3Answer, Flop3Lbl;
+        private Image Turn, TurnCorrect, TurnIncorrect;
+        private Label TurnQuestionId, TurnAnswer, TurnLbl;
+        private Image River, RiverCorrect, RiverIncorrect;
+        private Label RiverQuestionId, RiverAnswer, RiverLbl;
+
         private void InitializeComponent() {
             var customFontFamily = new OnPlatform<string>();
             customFontFamily.Platforms.Add(new On { Platform = new List<string> { "iOS" }, Value = "nandaka_western.ttf" });
@@ -37,7 +53,7 @@ namespace DraneVik.MoreThanPoker {
             MainBackground = new Image { Source = "rsz_pozadina_1.png", Opacity = 1.0, Scale = 1.1 };
             RelativeLayout.SetWidthConstraint(MainBackground, Constraint.RelativeToParent(parent => parent.Width));
             RelativeLayout.SetHeightConstraint(MainBackground, Constraint.RelativeToParent(parent => parent.Height));
-            relativeLayout.Children.Add(MainBackground);
+            ((IList<View>)relativeLayout.Children).Add(MainBackground);
 
             var grid = new Grid();
             RelativeLayout.SetWidthConstraint(grid, Constraint.RelativeToParent(parent => parent.Width));
@@ -201,7 +217,7 @@ namespace DraneVik.MoreThanPoker {
             startNew.GestureRecognizers.Add(startNewTap);
             grid.Children.Add(startNew, 6, 4);
 
-            relativeLayout.Children.Add(grid);
+            ((IList<View>)relativeLayout.Children).Add(grid);
             Content = relativeLayout;
 
             INameScope nameScope = new NameScope();

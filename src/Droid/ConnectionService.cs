@@ -1,5 +1,6 @@
 using DraneVik.MoreThanPoker.Backend.NativeServiceInterfaces;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DraneVik.MoreThanPoker.Droid.ConnectionService))]
 namespace DraneVik.MoreThanPoker.Droid
 {
     public class ConnectionService : IConnectivity

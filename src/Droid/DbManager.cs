@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using Xamarin.Forms;
 
+[assembly: Dependency(typeof(DraneVik.MoreThanPoker.Droid.DbManager))]
 namespace DraneVik.MoreThanPoker.Droid
 {
     /// <summary>

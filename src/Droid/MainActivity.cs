@@ -1,17 +1,11 @@
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.OS;
 using Xamarin.Forms;
 using XLabs.Forms;
-using XLabs.Ioc;
-using XLabs.Ioc.SimpleInjectorContainer;
-using XLabs.Platform.Device;
-using XLabs.Platform.Services;
-using XLabs.Platform.Services.App;
 using DraneVik.MoreThanPoker.Droid;
 using Xamarin.Forms.Platform.Android;
 using Android.Gms.Ads;

@@ -1,0 +1,7 @@
+namespace DraneVik.MoreThanPoker.Backend.NativeServiceInterfaces
+{
+    public interface IConnectivity
+    {
+        bool IsConnected();
+    }
+}

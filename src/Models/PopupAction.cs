@@ -1,0 +1,8 @@
+namespace DraneVik.MoreThanPoker.Models
+{
+    public enum PopupAction
+    {
+        CLOSE,
+        ANSWER
+    }
+}
