@@ -24,7 +24,7 @@ namespace DraneVik.MoreThanPoker.Backend.SyncManager
 
         public SyncManager()
         {
-            BaseUrl = "http://sync-server.example";
+            BaseUrl = Environment.GetEnvironmentVariable("SYNC_SERVER_URL") ?? "http://sync-server.example";
             client = new HttpClient();
             client.DefaultRequestHeaders.Add("Accept", "application/json");
             dbManager = DependencyService.Get<IDbManager>();
