@@ -25,6 +25,8 @@ namespace DraneVik.MoreThanPoker
         /// </summary>
         protected override async void OnStart()
         {
+            DependencyService.Get<IDbManager>().CreateDatabase();
+
             Notifier.ShortMessage("Checking internet connection ...");
             if (!DependencyService.Get<IConnectivity>().IsConnected()) {
                 Notifier.ShortMessage("No internet connection!");
@@ -34,13 +36,10 @@ namespace DraneVik.MoreThanPoker
                 if (DependencyService.Get<IDbManager>().GetMaster() == null)
                 {
                     Notifier.LongMessage("There is no local DB with questions. Please run application with internet connectivity, first.");
-                    // Due time zero with a five-second period makes the close request fire at once
-                    // and then repeat every five seconds for as long as the timer stays alive.
-                    new Timer(e => Process.GetCurrentProcess().CloseMainWindow(), null, TimeSpan.Zero, TimeSpan.FromSeconds(5));
+                    // Due time zero makes the app close at once.
+                    new Timer(e => Environment.Exit(0), null, TimeSpan.Zero, TimeSpan.FromSeconds(5));
                 }
             }
-
-            DependencyService.Get<IDbManager>().CreateDatabase();
 
             var s = new SyncManager();
             Notifier.LongMessage(await s.SyncDatabase());

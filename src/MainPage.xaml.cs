@@ -204,15 +204,15 @@ namespace DraneVik.MoreThanPoker
                         popup = new Popup(sender, param, answerModel, PopupCallback);
                         await Navigation.PushPopupAsync(popup);
                         break;
-                    // Unlike the card cases, this reads QuestionAnswered.Count without checking
-                    // for null.
+                    // With no card answered, or before any game, Help does nothing.
                     case "Help":
+                        if (GameRules.QuestionAnswered == null || GameRules.QuestionAnswered.Count == 0)
+                            break;
 
                         // The number of answered questions decides how many cards are turned,
                         // always starting from Hole1 and going in deal order. This assumes
                         // questions are answered in that same order; a count of 3 turns Hole1,
-                        // Hole2 and Flop1 whatever keys are stored. A count of 0 or more than 7
-                        // matches no case, and the flag below still flips.
+                        // Hole2 and Flop1 whatever keys are stored.
                         switch (GameRules.QuestionAnswered.Count)
                         {
                             case 1:
@@ -447,10 +447,9 @@ namespace DraneVik.MoreThanPoker
                                 break;
                         }
 
-                        // Flipped after every Help tap, even when no case ran, so the next tap
-                        // does the opposite of this one. If the count changes between a turn and a
-                        // turn back, the cards turned back will not match the ones that were
-                        // turned.
+                        // Flipped after every Help tap that turned cards, so the next tap does the
+                        // opposite of this one. If the count changes between a turn and a turn
+                        // back, the cards turned back will not match the ones that were turned.
                         _answeredCardsTurned = !_answeredCardsTurned;
 
                         break;

@@ -80,8 +80,8 @@ namespace DraneVik.MoreThanPoker.Backend
             }
 
 
-            // Replaces whatever question was on this card before; the old question's entry in
-            // questionPositions is left as it is.
+            // Replaces whatever question was on this card before, which is then free for another
+            // card.
             if (!QuestionAnswered.ContainsKey(questionPosition))
             {
                 QuestionAnswered.Add(questionPosition, model);
@@ -89,6 +89,7 @@ namespace DraneVik.MoreThanPoker.Backend
             }
             else
             {
+                questionPositions.Remove(QuestionAnswered[questionPosition].QuestionId);
                 QuestionAnswered[questionPosition] = model;
             }
 
