@@ -3,7 +3,6 @@
 // the app.
 using System;
 using System.IO;
-using System.IO.IsolatedStorage;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
