@@ -9,7 +9,6 @@ using DraneVik.MoreThanPoker.Backend;
 using System.Threading;
 using DraneVik.MoreThanPoker.Backend.SyncManager;
 using DraneVik.MoreThanPoker.Backend.NativeServiceInterfaces;
-using System.Diagnostics;
 
 namespace DraneVik.MoreThanPoker
 {
