@@ -610,6 +610,11 @@ namespace DraneVik.MoreThanPoker
                 Hole1Incorrect.Opacity = 0;
                 await AnimateCardDrawing(Hole1, false, 20);
 
+                // Brings back the background and the controls that the reveal hid.
+                MainBackground.Source = "rsz_pozadina_1.png";
+                Help.Opacity = 0.5;
+                Exit.Opacity = 1;
+                ShowDown.Opacity = 0.5;
 
                 // Returns to the reveal state. EndCurrentGame is not called again here.
                 _isShowDown = false;

@@ -110,7 +110,8 @@ namespace DraneVik.MoreThanPoker.Tests
                 player.ServeSevenQuestions();
                 var output = player.Play(Player.NewGame, "tap ShowDown", "show Hole1Correct", AllSevenAnswered, "tap ShowDown",
                     "show Hole1Correct", "show Hole2Incorrect", "show Flop3Incorrect", "show RiverCorrect", "show River",
-                    "show RiverQuestionId", "tap ShowDown", "show Hole1Correct", "show River");
+                    "show RiverQuestionId", "tap ShowDown", "show Hole1Correct", "show River", "show MainBackground",
+                    "show Help", "show Exit", "show ShowDown");
 
                 Assert.Equal(new[] { "Hole1Correct: source vidjeno.png, opacity 0", "Hole1Correct: source vidjeno.png, opacity 1",
                     "Hole1Correct: source vidjeno.png, opacity 0" }, Player.Shown(output, "Hole1Correct"));
@@ -120,6 +121,10 @@ namespace DraneVik.MoreThanPoker.Tests
                 Assert.Contains("RiverQuestionId: text \"107\", colour #FF000000, opacity 1", output);
                 Assert.Equal(new[] { "River: source card_face.png, opacity 0.5", "River: source card_back.png, opacity 0.5" },
                     Player.Shown(output, "River"));
+                Assert.Contains("Exit: source exit.png, opacity 1", output);
+                Assert.Contains("MainBackground: source rsz_pozadina_1.png, opacity 1", output);
+                Assert.Contains("Help: source Icon.png, opacity 0.5", output);
+                Assert.Contains("ShowDown: source chip.png, opacity 0.5", output);
             }
         }
 
