@@ -14,6 +14,9 @@ namespace DraneVik.MoreThanPoker
 {
     public partial class App : Application
     {
+        // Held here so the close timer is not collected before it fires.
+        private Timer closeTimer;
+
         public App()
         {
             MainPage = new MainPage();
@@ -36,7 +39,8 @@ namespace DraneVik.MoreThanPoker
                 {
                     Notifier.LongMessage("There is no local DB with questions. Please run application with internet connectivity, first.");
                     // Due time zero makes the app close at once.
-                    new Timer(e => Environment.Exit(0), null, TimeSpan.Zero, TimeSpan.FromSeconds(5));
+                    closeTimer = new Timer(e => Environment.Exit(0), null, TimeSpan.Zero, TimeSpan.FromSeconds(5));
+                    return;
                 }
             }
 
