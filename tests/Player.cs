@@ -27,14 +27,15 @@ namespace DraneVik.MoreThanPoker.Tests
         }
 
         /// <summary>
-        /// The server's questions as (number, correct answer) pairs, answers A = 1, B = 2, C = 3.
+        /// The server's questions as (number, correct answer) pairs, answers A = 1, B = 2, C = 3;
+        /// null serves a version with no question list.
         /// </summary>
         public void ServeQuestions(int version, params (int Number, int Answer)[] questions)
         {
-            var rows = questions.Select((q, i) =>
+            var rows = questions?.Select((q, i) =>
                 $"{{ \"Id\": {i + 1}, \"QuestionId\": {q.Number}, \"CorrectAnswerId\": {q.Answer}, \"LanguageId\": 1, \"DbVersionId\": {version} }}");
-            File.WriteAllText(questionsFile,
-                $"{{ \"Master\": {{ \"Id\": 1, \"DbVersion\": {version} }}, \"Questions\": [ {string.Join(", ", rows)} ] }}");
+            File.WriteAllText(questionsFile, $"{{ \"Master\": {{ \"Id\": 1, \"DbVersion\": {version} }}" +
+                (rows == null ? " }" : $", \"Questions\": [ {string.Join(", ", rows)} ] }}"));
             if (server != null)
                 return;
             server = Start(Dotnet("SyncServer.dll", questionsFile, port.ToString()));

@@ -30,6 +30,19 @@ namespace DraneVik.MoreThanPoker.Tests
         }
 
         [Fact]
+        public void Sync_AfterAFailedLoad_LoadsTheQuestionsOnTheNextSync()
+        {
+            using (var player = new Player())
+            {
+                player.ServeQuestions(1, null);
+                player.Play();
+
+                player.ServeQuestions(1, (101, 1));
+                Assert.Contains("toast: New DB version (1) available.", player.Play());
+            }
+        }
+
+        [Fact]
         public void Sync_WithTheServerDown_ReportsIt()
         {
             using (var player = new Player())

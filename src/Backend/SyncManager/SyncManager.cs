@@ -58,12 +58,6 @@ namespace DraneVik.MoreThanPoker.Backend.SyncManager
                         // saved play data.
                         dbManager.TruncateDB();
 
-                        dbManager.SetMaster(new Master
-                        {
-                            Id = vm.Master.Id,
-                            DbVersion = vm.Master.DbVersion
-                        });
-
                         dbManager.SetQuestions((from c in vm.Questions
                                                 select new Question
                                                 {
@@ -73,6 +67,14 @@ namespace DraneVik.MoreThanPoker.Backend.SyncManager
                                                     LanguageId = c.LanguageId,
                                                     QuestionNumber = c.QuestionId
                                                 }).ToList());
+
+                        // Stored only once the questions are in, so a failed load is retried on
+                        // the next sync.
+                        dbManager.SetMaster(new Master
+                        {
+                            Id = vm.Master.Id,
+                            DbVersion = vm.Master.DbVersion
+                        });
                         return $"New DB version ({vm.Master.DbVersion}) available.";
                     }
                     // Reached only when dbMaster is non-null and matches the server version.
