@@ -40,7 +40,7 @@ namespace DraneVik.MoreThanPoker.Backend.SyncManager
                 var dbversionResult = await GetRequestData($"/api/master?token={token}");
                 // A null result means a network failure or a non-success status.
                 if (dbversionResult == null)
-                    return "Couldn't fetch master version. Check the Internet conectivity!"; ;
+                    return "Couldn't fetch master version. Check the Internet conectivity!";
 
                 
                 var vm = JsonConvert.DeserializeObject<Admin.Dto.DbVersionQuestions>(dbversionResult);
@@ -105,7 +105,7 @@ namespace DraneVik.MoreThanPoker.Backend.SyncManager
                     return null;
                 }
             }
-            catch(Exception ex)
+            catch(Exception)
             {
                 // Only transport exceptions show this toast; a non-success status returns null
                 // silently.
