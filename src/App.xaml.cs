@@ -44,8 +44,7 @@ namespace DraneVik.MoreThanPoker
                 }
             }
 
-            var s = new SyncManager();
-            Notifier.LongMessage(await s.SyncDatabase());
+            Notifier.LongMessage(await new SyncManager().SyncDatabase());
         }
 
         protected override void OnSleep()
