@@ -157,7 +157,7 @@ namespace DraneVik.MoreThanPoker.Backend
                     return "Hole 2";
                 default:
                     // Any card without a special label falls back to its enum name.
-                    return $"{card.ToString()}";
+                    return card.ToString();
             }
         }
     }
