@@ -144,13 +144,12 @@ namespace DraneVik.MoreThanPoker
 
                 switch (paramBinding)
                 {
-                    // Each card maps to a fixed key in QuestionAnswered: Hole1 is 0, Hole2 is 1,
-                    // Flop1 to Flop3 are 2 to 4, Turn is 5 and River is 6. ToggleShowDown reads
-                    // its results in this same order.
+                    // Each card's key in QuestionAnswered is its Cards value; ToggleShowDown reads
+                    // its results by the same keys.
                     case "Hole1":
                         // Check to see if the user has already answered this question
-                        if(GameRules.QuestionAnswered != null && GameRules.QuestionAnswered.ContainsKey(0))
-                            answerModel = GameRules.QuestionAnswered[0];
+                        if(GameRules.QuestionAnswered != null && GameRules.QuestionAnswered.ContainsKey((int)Cards.Hole1))
+                            answerModel = GameRules.QuestionAnswered[(int)Cards.Hole1];
 
                         // PopupCallback is passed so the popup can report back to this page.
                         popup = new Popup(sender, param, answerModel, PopupCallback);
@@ -158,48 +157,48 @@ namespace DraneVik.MoreThanPoker
                         break;
                     case "Hole2":
                         // Check to see if the user has already answered this question
-                        if(GameRules.QuestionAnswered != null && GameRules.QuestionAnswered.ContainsKey(1))
-                            answerModel = GameRules.QuestionAnswered[1];
+                        if(GameRules.QuestionAnswered != null && GameRules.QuestionAnswered.ContainsKey((int)Cards.Hole2))
+                            answerModel = GameRules.QuestionAnswered[(int)Cards.Hole2];
 
                         popup = new Popup(sender, param, answerModel, PopupCallback);
                         await Navigation.PushPopupAsync(popup);
                         break;
                     case "Flop1":
                         // Check to see if the user has already answered this question
-                        if(GameRules.QuestionAnswered != null && GameRules.QuestionAnswered.ContainsKey(2))
-                            answerModel = GameRules.QuestionAnswered[2];
+                        if(GameRules.QuestionAnswered != null && GameRules.QuestionAnswered.ContainsKey((int)Cards.Flop1))
+                            answerModel = GameRules.QuestionAnswered[(int)Cards.Flop1];
 
                         popup = new Popup(sender, param, answerModel, PopupCallback);
                         await Navigation.PushPopupAsync(popup);
                         break;
                     case "Flop2":
                         // Check to see if the user has already answered this question
-                        if(GameRules.QuestionAnswered != null && GameRules.QuestionAnswered.ContainsKey(3))
-                            answerModel = GameRules.QuestionAnswered[3];
+                        if(GameRules.QuestionAnswered != null && GameRules.QuestionAnswered.ContainsKey((int)Cards.Flop2))
+                            answerModel = GameRules.QuestionAnswered[(int)Cards.Flop2];
 
                         popup = new Popup(sender, param, answerModel, PopupCallback);
                         await Navigation.PushPopupAsync(popup);
                         break;
                     case "Flop3":
                         // Check to see if the user has already answered this question
-                        if(GameRules.QuestionAnswered != null && GameRules.QuestionAnswered.ContainsKey(4))
-                            answerModel = GameRules.QuestionAnswered[4];
+                        if(GameRules.QuestionAnswered != null && GameRules.QuestionAnswered.ContainsKey((int)Cards.Flop3))
+                            answerModel = GameRules.QuestionAnswered[(int)Cards.Flop3];
 
                         popup = new Popup(sender, param, answerModel, PopupCallback);
                         await Navigation.PushPopupAsync(popup);
                         break;
                     case "Turn":
                         // Check to see if the user has already answered this question
-                        if(GameRules.QuestionAnswered != null && GameRules.QuestionAnswered.ContainsKey(5))
-                            answerModel = GameRules.QuestionAnswered[5];
+                        if(GameRules.QuestionAnswered != null && GameRules.QuestionAnswered.ContainsKey((int)Cards.Turn))
+                            answerModel = GameRules.QuestionAnswered[(int)Cards.Turn];
 
                         popup = new Popup(sender, param, answerModel, PopupCallback);
                         await Navigation.PushPopupAsync(popup);
                         break;
                     case "River":
                         // Check to see if the user has already answered this question
-                        if(GameRules.QuestionAnswered != null && GameRules.QuestionAnswered.ContainsKey(6))
-                            answerModel = GameRules.QuestionAnswered[6];
+                        if(GameRules.QuestionAnswered != null && GameRules.QuestionAnswered.ContainsKey((int)Cards.River))
+                            answerModel = GameRules.QuestionAnswered[(int)Cards.River];
 
                         popup = new Popup(sender, param, answerModel, PopupCallback);
                         await Navigation.PushPopupAsync(popup);
@@ -480,8 +479,7 @@ namespace DraneVik.MoreThanPoker
                 return;
 
             // ShowDown is called on both branches, including the one that only hides cards. Its
-            // result is indexed 0 to 6 in the order Hole1, Hole2, Flop1, Flop2, Flop3, Turn,
-            // River, so it must hold at least seven entries.
+            // result is read by each card's Cards value, so it must hold all seven.
             var results = GameRules.ShowDown();
 
             // This will show the cards on their own
@@ -502,7 +500,7 @@ namespace DraneVik.MoreThanPoker
                 await AnimateCardDrawing(Hole1, true, 20);
                 Hole1Answer.Opacity = 1;
                 Hole1QuestionId.Opacity = 1;
-                if (results[0])
+                if (results[(int)Cards.Hole1])
                     Hole1Correct.Opacity = 1;
                 else
                     Hole1Incorrect.Opacity = 1;
@@ -510,7 +508,7 @@ namespace DraneVik.MoreThanPoker
                 await AnimateCardDrawing(Hole2, true, -20);
                 Hole2Answer.Opacity = 1;
                 Hole2QuestionId.Opacity = 1;
-                if (results[1])
+                if (results[(int)Cards.Hole2])
                     Hole2Correct.Opacity = 1;
                 else
                     Hole2Incorrect.Opacity = 1;
@@ -518,7 +516,7 @@ namespace DraneVik.MoreThanPoker
                 await AnimateCardDrawing(Flop1, true, 0);
                 Flop1Answer.Opacity = 1;
                 Flop1QuestionId.Opacity = 1;
-                if (results[2])
+                if (results[(int)Cards.Flop1])
                     Flop1Correct.Opacity = 1;
                 else
                     Flop1Incorrect.Opacity = 1;
@@ -526,7 +524,7 @@ namespace DraneVik.MoreThanPoker
                 await AnimateCardDrawing(Flop2, true, 0);
                 Flop2Answer.Opacity = 1;
                 Flop2QuestionId.Opacity = 1;
-                if (results[3])
+                if (results[(int)Cards.Flop2])
                     Flop2Correct.Opacity = 1;
                 else
                     Flop2Incorrect.Opacity = 1;
@@ -534,7 +532,7 @@ namespace DraneVik.MoreThanPoker
                 await AnimateCardDrawing(Flop3, true, 0);
                 Flop3Answer.Opacity = 1;
                 Flop3QuestionId.Opacity = 1;
-                if (results[4])
+                if (results[(int)Cards.Flop3])
                     Flop3Correct.Opacity = 1;
                 else
                     Flop3Incorrect.Opacity = 1;
@@ -542,7 +540,7 @@ namespace DraneVik.MoreThanPoker
                 await AnimateCardDrawing(Turn, true, 0);
                 TurnAnswer.Opacity = 1;
                 TurnQuestionId.Opacity = 1;
-                if (results[5])
+                if (results[(int)Cards.Turn])
                     TurnCorrect.Opacity = 1;
                 else
                     TurnIncorrect.Opacity = 1;
@@ -550,7 +548,7 @@ namespace DraneVik.MoreThanPoker
                 await AnimateCardDrawing(River, true, 0);
                 RiverAnswer.Opacity = 1;
                 RiverQuestionId.Opacity = 1;
-                if (results[6])
+                if (results[(int)Cards.River])
                     RiverCorrect.Opacity = 1;
                 else
                     RiverIncorrect.Opacity = 1;
