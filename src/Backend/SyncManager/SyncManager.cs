@@ -43,8 +43,8 @@ namespace DraneVik.MoreThanPoker.Backend.SyncManager
                     return "Couldn't fetch master version. Check the Internet conectivity!";
 
                 
-                var vm = JsonConvert.DeserializeObject<Admin.Dto.DbVersionQuestions>(dbversionResult);
-                if (vm == null)
+                var serverVersion = JsonConvert.DeserializeObject<Admin.Dto.DbVersionQuestions>(dbversionResult);
+                if (serverVersion == null)
                     return "Couldn't fetch master version. Check the Internet conectivity!";
 
 
@@ -52,13 +52,13 @@ namespace DraneVik.MoreThanPoker.Backend.SyncManager
                 {
                     var dbMaster = dbManager.GetMaster();
                     // A missing master row also triggers a full reload.
-                    if (dbMaster == null || dbMaster.DbVersion != vm.Master.DbVersion)
+                    if (dbMaster == null || dbMaster.DbVersion != serverVersion.Master.DbVersion)
                     {
                         // Clears games and player answers as well, so a version change discards
                         // saved play data.
                         dbManager.TruncateDB();
 
-                        dbManager.SetQuestions((from c in vm.Questions
+                        dbManager.SetQuestions((from c in serverVersion.Questions
                                                 select new Question
                                                 {
                                                     Id = c.Id,
@@ -72,10 +72,10 @@ namespace DraneVik.MoreThanPoker.Backend.SyncManager
                         // the next sync.
                         dbManager.SetMaster(new Master
                         {
-                            Id = vm.Master.Id,
-                            DbVersion = vm.Master.DbVersion
+                            Id = serverVersion.Master.Id,
+                            DbVersion = serverVersion.Master.DbVersion
                         });
-                        return $"New DB version ({vm.Master.DbVersion}) available.";
+                        return $"New DB version ({serverVersion.Master.DbVersion}) available.";
                     }
                     // Reached only when dbMaster is non-null and matches the server version.
                     return $"Current DB version \"{dbMaster.DbVersion}\"";
